@@ -1,5 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
+using Soomla.Store;
+using System.Collections.Generic;
 
 /// <summary>
 /// Holds score, best score, ad round counter and the no-ads flag across scenes.
@@ -28,6 +30,17 @@ public class Ustawienia : MonoBehaviour {
 		// First run stores the current flag, 0 unless set, so the key exists from then on.
 		if(!PlayerPrefs.HasKey ("wykupionenoads")) {
 			PlayerPrefs.SetInt ("wykupionenoads", wykupioneNoAds);
+		}
+
+		SoomlaStore.Initialize (new MonkeyAssets ());
+		StoreEvents.OnMarketPurchase += onMarketPurchase;
+	}
+
+	// a paid no-ads purchase turns the ads off, now and in later runs
+	public void onMarketPurchase (PurchasableVirtualItem pvi, string payload, Dictionary<string, string> extra) {
+		if (pvi.ItemId == MonkeyAssets.NO_ADS_ID) {
+			wykupioneNoAds = 1;
+			PlayerPrefs.SetInt ("wykupionenoads", 1);
 		}
 	}
 	

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using Soomla.Store;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.UI;
@@ -38,6 +39,16 @@ public class GameTests {
 		ziemnior.transform.position = GameObject.Find("malpa").transform.position;
 		Levels.Run(1);
 		return ziemnior;
+	}
+
+	// from the menu: a round played to the end and again clicked; the ads shown back in the menu
+	static int Round() {
+		Levels.Click("play");
+		Crash();
+		Levels.Run(182);
+		var ads = Advertisement.shown;
+		Levels.Click("again");
+		return Advertisement.shown - ads;
 	}
 
 	static string Label(string name) {
@@ -214,16 +225,13 @@ public class GameTests {
 
 	[Fact]
 	public void AgainCountsTheRoundAndTheMenuShowsOneAd() {
-		var ustawienia = Game();
-		Crash();
-		Levels.Run(182);
-		var ads = Advertisement.shown;
-		Levels.Click("again");
+		var ustawienia = Menu();
+		Assert.Equal(1, Round());
 		Assert.Equal(1, Application.loadedLevel);
-		Assert.Equal(ads + 1, Advertisement.shown);
 		Assert.Equal(0, ustawienia.ktoraGra);
+		var ads = Advertisement.shown;
 		Levels.Run(10);
-		Assert.Equal(ads + 1, Advertisement.shown);
+		Assert.Equal(ads, Advertisement.shown);
 	}
 
 	[Fact]
@@ -234,15 +242,30 @@ public class GameTests {
 		var ustawienia = Menu("MalpaKontroller", "bestScore=7\nwykupionenoads=1");
 		Assert.Equal(7, ustawienia.Best);
 		Assert.False(GameObject.Find("noadsbtn").GetComponent<Image>().enabled);
-		Levels.Click("play");
+		Assert.Equal(0, Round());
 		Assert.Same(ustawienia, GameObject.Find("ScoreHolder").GetComponent<Ustawienia>());
-		Crash();
-		Levels.Run(182);
-		var ads = Advertisement.shown;
-		Levels.Click("again");
-		Levels.Run(10);
 		Assert.Equal(0, ustawienia.ktoraGra);
-		Assert.Equal(ads, Advertisement.shown);
+	}
+
+	[Fact]
+	public void APaidNoAdsPurchaseTurnsTheAdsOff() {
+		var ustawienia = Menu();
+		StoreInventory.payNext = true;
+		Levels.Click("noadsbtn");
+		Assert.Equal(1, ustawienia.wykupioneNoAds);
+		Assert.Equal(1, PlayerPrefs.GetInt("wykupionenoads"));
+		Assert.False(GameObject.Find("noadsbtn").GetComponent<Image>().enabled);
+		Assert.Equal(0, Round());
+	}
+
+	[Fact]
+	public void AnUnpaidPurchaseChangesNothing() {
+		var ustawienia = Menu();
+		Levels.Click("noadsbtn");
+		Assert.Equal(0, ustawienia.wykupioneNoAds);
+		Assert.Equal(0, PlayerPrefs.GetInt("wykupionenoads"));
+		Assert.True(GameObject.Find("noadsbtn").GetComponent<Image>().enabled);
+		Assert.Equal(1, Round());
 	}
 
 	[Fact]
