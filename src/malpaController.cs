@@ -28,7 +28,7 @@ public class malpaController : MonoBehaviour {
 		// dodanie dymu
 		if (Time.timeSinceLevelLoad - czas >= 0.2f)
 		{
-			dym = Instantiate(dymPrefab, new Vector2(gameObject.transform.position.x, gameObject.transform.position.y), gameObject.transform.rotation) as GameObject;
+			dym = Instantiate(dymPrefab, new Vector2(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y), gameObject.transform.localRotation) as GameObject;
 			dym.transform.SetParent(panel.transform, false);
 			czas = Time.timeSinceLevelLoad;
 		}

@@ -118,12 +118,22 @@ public class GameTests {
 		var malpa = GameObject.Find("malpa").transform;
 		var first = malpa.position - new Vector3(400, 300, 0);
 		Levels.Run(30);
-		Assert.NotEmpty(All("dym(Clone)"));
 		Levels.Run(1, true);
 		var before = malpa.position;
 		Levels.Run(1);
 		Assert.Equal(-first.x, malpa.position.x - before.x, 3);
 		Assert.Equal(first.y, malpa.position.y - before.y, 3);
+	}
+
+	[Fact]
+	public void MalpaControllerSmokeLandsWhereTheMonkeyWas() {
+		Game("malpaController");
+		var malpa = GameObject.Find("malpa").transform.position;
+		while (All("dym(Clone)").Length == 0) {
+			malpa = GameObject.Find("malpa").transform.position;
+			Levels.Run(1);
+		}
+		Assert.Equal(0, Distance(malpa, All("dym(Clone)")[0].transform.position), 3);
 	}
 
 	[Fact]
