@@ -10,7 +10,7 @@ using UnityEngine.UI;
 // The game's four levels and three prefabs, built in code as plain placeholders (no art).
 public static class Levels {
 
-	public static Type controller; // the monkey's script in the game level
+	static Type controller; // the monkey's script in the game level
 
 	// starts the game afresh, the monkey steered by the script named
 	public static void Start(string controllerName) {
