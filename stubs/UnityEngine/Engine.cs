@@ -80,7 +80,7 @@ namespace UnityEngine {
 		}
 
 		static void Trigger(GameObject o, Collider2D other) {
-			foreach (var b in o.components.OfType<MonoBehaviour>().ToArray()) {
+			foreach (var b in Behaviours(new[] { o })) {
 				Call(b, "OnTriggerEnter2D", other);
 			}
 		}
