@@ -55,9 +55,9 @@ public class MalpaControllerNew : MonoBehaviour {
 		wychylY += 0.05f;
 		this.transform.position = new Vector2(nowyX, nowyY);
 
-		// Sprite rotation follows the heading: 0.05 rad per frame becomes 2.75 degrees of z
+		// Sprite rotation follows the heading: 0.05 rad per frame becomes 2.86 degrees of z
 		// rotation.
-		transform.eulerAngles = new Vector3(transform.rotation.x, transform.rotation.y, wychylX * -55);
+		transform.eulerAngles = new Vector3(transform.rotation.x, transform.rotation.y, wychylX * -57.29578f);
 
 		if(Input.GetMouseButtonDown(0))
 		{

@@ -25,12 +25,13 @@ public class ZiemniorController : MonoBehaviour {
 
 		float y;
 
-		// Falls 0.5 units per frame and is destroyed once below y = -20.
+		// Falls 0.5 units per frame and is destroyed once below y = -20, unless it hit the monkey:
+		// then it waits for its timer to load the end level.
 		y = gameObject.transform.position.y - 0.5f;
 
 		this.gameObject.transform.position = new Vector3(transform.position.x, y, transform.position.z);
 
-		if (y <= -20) {
+		if (y <= -20 && koniec == false) {
 			Destroy(this.gameObject);
 				}
 

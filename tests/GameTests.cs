@@ -164,6 +164,12 @@ public class GameTests {
 		Assert.NotEqual(obrot, malpa.rotation.z);
 		Levels.Run(125);
 		Assert.InRange(Distance(malpa.position, start), 0, 800 / 150f);
+		var r = malpa.rotation;
+		var przed = malpa.position;
+		Levels.Run(1);
+		var krok = (malpa.position - przed).normalized;
+		Assert.Equal(r.w * r.w - r.z * r.z, krok.x, 3);
+		Assert.Equal(2 * r.w * r.z, krok.y, 3);
 	}
 
 	[Fact]
@@ -204,6 +210,7 @@ public class GameTests {
 		Levels.Run(1);
 		Assert.Equal(y - 0.5f, drugi.position.y);
 		drugi.position = new Vector3(0, -19, 0);
+		ziemnior.transform.position = new Vector3(100, -19, 0);
 		Levels.Run(1);
 		Assert.Contains(drugi.gameObject, GameObject.scene);
 		Levels.Run(1);
