@@ -52,7 +52,7 @@ namespace UnityEngine {
 			foreach (var b in Behaviours(live).Where(b => b.enabled && b.started)) {
 				Call(b, "Update");
 			}
-			var colliders = GameObject.scene.SelectMany(o => o.components).OfType<Collider2D>().Where(c => c.enabled).ToList();
+			var colliders = live.SelectMany(o => o.components).OfType<Collider2D>().Where(c => c.enabled).ToList();
 			var now = new HashSet<(Collider2D, Collider2D)>();
 			for (int i = 0; i < colliders.Count; i++) {
 				for (int j = i + 1; j < colliders.Count; j++) {
