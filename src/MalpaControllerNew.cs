@@ -57,7 +57,7 @@ public class MalpaControllerNew : MonoBehaviour {
 
 		// Sprite rotation follows the heading: 0.05 rad per frame becomes 2.86 degrees of z
 		// rotation.
-		transform.eulerAngles = new Vector3(transform.rotation.x, transform.rotation.y, wychylX * -57.29578f);
+		transform.eulerAngles = new Vector3(transform.rotation.x, transform.rotation.y, wychylX * -Mathf.Rad2Deg);
 
 		if(Input.GetMouseButtonDown(0))
 		{

@@ -173,6 +173,8 @@ namespace UnityEngine {
 	}
 
 	public static class Mathf {
+		public const float Rad2Deg = 57.29578f;
+
 		public static float Sin(float f) {
 			return (float)System.Math.Sin(f);
 		}
